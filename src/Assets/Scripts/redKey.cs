@@ -1,0 +1,16 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class redKey : MonoBehaviour
+{
+    public GameObject redDoor;
+
+    private void OnTriggerEnter2D(Collider2D collision)
+    {
+        if(collision.gameObject.tag == "2P")
+        {
+            Destroy(redDoor);
+            Destroy(this.gameObject);
+        }
+    }
+}
