@@ -3,6 +3,7 @@
 // 그리지 않고, 물리·소리·씬 파일도 없습니다: 바뀌는 것을 프레임 번호와 함께 한 줄씩 씁니다.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -230,7 +231,8 @@ namespace UnityEngine
         public static void Step(IEnumerable<KeyCode> held)
         {
             Input.now = new HashSet<KeyCode>(held);
-            foreach (var script in Scripts())
+            var scripts = objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
+            foreach (var script in scripts)
             {
                 if (!script.started && script.gameObject.activeSelf)
                 {
@@ -238,7 +240,7 @@ namespace UnityEngine
                     script.Send("Start");
                 }
             }
-            foreach (var script in Scripts())
+            foreach (var script in scripts)
             {
                 if (script.started && script.gameObject.activeSelf)
                 {
@@ -249,16 +251,6 @@ namespace UnityEngine
             objects.RemoveAll(o => o.destroyed);
             Input.before = Input.now;
             frame++;
-        }
-
-        static List<MonoBehaviour> Scripts()
-        {
-            var scripts = new List<MonoBehaviour>();
-            foreach (var o in objects.ToArray())
-            {
-                scripts.AddRange(o.components.FindAll(c => c is MonoBehaviour).ConvertAll(c => (MonoBehaviour)c));
-            }
-            return scripts;
         }
 
         // 겹치기 시작하면 Enter, 계속 겹치면 Stay, 떨어지면(숨거나 파괴돼도) Exit
@@ -299,9 +291,9 @@ namespace UnityEngine
         {
             foreach (var (self, other) in new[] { (a, b), (b, a) })
             {
-                foreach (var c in self.gameObject.components.ToArray())
+                foreach (var script in self.gameObject.components.OfType<MonoBehaviour>().ToArray())
                 {
-                    if (c is MonoBehaviour script && self.gameObject.activeSelf)
+                    if (self.gameObject.activeSelf)
                     {
                         script.Send(message, other);
                     }
