@@ -26,7 +26,7 @@ public class GameManager : MonoBehaviour
         }
         else
         {
-            if(onSetWin && Input.GetKeyDown(KeyCode.Escape))
+            if(Input.GetKeyDown(KeyCode.Escape))
             {
                 setWin.SetActive(false);
                 onSetWin = false;

@@ -18,7 +18,7 @@ public class Pause : MonoBehaviour
                 Time.timeScale = 0.0f;
                 pauseOn = true;
             }
-            else if(pauseOn)
+            else
             {
                 Debug.Log("pause");
                 Time.timeScale = 1.0f;
