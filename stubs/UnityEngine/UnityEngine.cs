@@ -94,6 +94,7 @@ namespace UnityEngine
             get
             {
                 double z = eulerAngles.z * Math.PI / 180;
+                // 0 - ...: 회전이 없을 때 -0이 아니라 0으로 적히게 합니다.
                 return new Vector3(0 - (float)Math.Sin(z), (float)Math.Cos(z), 0);
             }
         }
